@@ -192,7 +192,7 @@ public class UpgradePanel : MonoBehaviour
 
 					UpdateSQLData.Instance.UpdateGeneralInfoSplash ();
 
-					UpdateSQLData.Instance.playareaMissile = UpdateSQLData.Instance.maxMissileOnGround;
+					UpdateSQLData.Instance.playareaMaelstrom = UpdateSQLData.Instance.maxBhavanderOnGround;
 
 					UpdateSQLData.Instance.Update_PlayArea_Info ();
 
