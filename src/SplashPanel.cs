@@ -205,6 +205,7 @@ public class SplashPanel : MonoBehaviour
             UIManagerSplash.Instance.splashAnimation["SettingClose"].time = UIManagerSplash.Instance.splashAnimation["SettingClose"].length;
             UIManagerSplash.Instance.splashAnimation.Play("SettingClose");
             IsSettingClose = true;
+            StartCoroutine("SettingMenuCloseWait");
         }
     }
 
