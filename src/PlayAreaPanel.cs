@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PlayAreaPanel : MonoBehaviour {
+
+	public Image heartt4;
+}
