@@ -81,10 +81,13 @@ public static class Program
 
 	static void Show(string name)
 	{
-		var scripts = Script(name, s => true)?.gameObject.GetComponents<MonoBehaviour>();
-		if (scripts == null)
+		var found = Script(name, s => true);
+		if (found == null)
+		{
 			Console.WriteLine("Nothing named " + name);
-		foreach (var s in scripts ?? new MonoBehaviour[0])
+			return;
+		}
+		foreach (var s in found.gameObject.GetComponents<MonoBehaviour>())
 			foreach (var f in s.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 				Console.WriteLine(s.GetType().Name + "." + f.Name + " = " + Describe(f.GetValue(s)));
 	}

@@ -93,13 +93,15 @@ namespace UnityEngine
 		{
 			frame++;
 			now += Step;
-			foreach (var b in Scripts().Where(b => !b.started))
-			{
-				b.started = true;
-				Call(b, "Start", false);
-			}
 			foreach (var b in Scripts())
-				Call(b, "Update", false);
+				if (!b.started && Live(b))
+				{
+					b.started = true;
+					Call(b, "Start", false);
+				}
+			foreach (var b in Scripts())
+				if (Live(b))
+					Call(b, "Update", false);
 			foreach (var r in routines.ToList())
 				if (!r.done && r.frame < frame && Ready(r))
 					Next(r);
@@ -117,8 +119,13 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Scripts()
 		{
-			return objects.Where(o => o.activeInHierarchy && !o.doomed)
-				.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList();
+			return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList();
+		}
+
+		// Checked at each call, since an earlier script of the frame may hide or destroy the object.
+		static bool Live(MonoBehaviour b)
+		{
+			return b.gameObject.activeInHierarchy && !b.gameObject.doomed && !b.destroyed;
 		}
 
 		static bool Ready(Routine r)
