@@ -41,7 +41,7 @@ namespace UnityEngine
 		/// <summary>The live objects of the loaded scenes, hidden ones too.</summary>
 		public static IEnumerable<GameObject> Objects
 		{
-			get { return objects.Where(o => !o.destroyed).ToList(); }
+			get { return objects.ToList(); }
 		}
 
 		/// <summary>

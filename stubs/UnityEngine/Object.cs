@@ -68,7 +68,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && !o.destroyed);
+			return Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 		}
 
 		public T GetComponent<T>()
