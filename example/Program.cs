@@ -87,9 +87,13 @@ public static class Program
 			Console.WriteLine("Nothing named " + name);
 			return;
 		}
-		foreach (var s in found.gameObject.GetComponents<MonoBehaviour>())
+		foreach (var s in found.gameObject.GetComponents<Component>())
 			foreach (var f in s.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-				Console.WriteLine(s.GetType().Name + "." + f.Name + " = " + Describe(f.GetValue(s)));
+			{
+				var value = f.GetValue(s);
+				bool hidden = value is Component c && !(c is MonoBehaviour) && c && !c.gameObject.activeSelf;
+				Console.WriteLine(s.GetType().Name + "." + f.Name + " = " + Describe(value) + (hidden ? " (hidden)" : ""));
+			}
 	}
 
 	static string Describe(object value)
@@ -104,8 +108,12 @@ public static class Program
 			case GameObject go: return go.activeSelf ? "active" : "inactive";
 			case MonoBehaviour script: return script.gameObject.activeSelf ? "active" : "inactive";
 			case Texture2D texture: return texture.width + " x " + texture.height;
+			case Renderer renderer when renderer.material.floats.Count > 0:
+				return string.Join(", ", renderer.material.floats.Select(p => Shader.ids.First(n => n.Value == p.Key).Key + " " + Describe(p.Value)));
 			case UnityEngine.Object asset: return asset.name;
 			case ICollection items: return items.Count + " items";
+			case ValueType v when v.GetType().Namespace == "UnityEngine":
+				return "(" + string.Join(", ", v.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => Describe(f.GetValue(v)))) + ")";
 			default: return Convert.ToString(value, CultureInfo.InvariantCulture);
 		}
 	}

@@ -221,9 +221,9 @@ public class MissionManager : MonoBehaviour
 				UpdateSQLData.Instance.UpdateDailyMission(UpdateSQLData.Instance.missionID, UpdateSQLData.Instance.missionMsg, UpdateSQLData.Instance.missionTarget, UpdateSQLData.Instance.missionTarget, 2, UpdateSQLData.Instance.missionEarned, 0, UpdateSQLData.Instance.missionPowerId, UpdateSQLData.Instance.missionTypeId);
 				UpdateSQLData.Instance.GetMissionInfo (UpdateSQLData.Instance.missionID + 1);
 				UpdateSQLData.Instance.UpdateDailyMission(UpdateSQLData.Instance.missionID, UpdateSQLData.Instance.missionMsg, UpdateSQLData.Instance.missionTarget, UpdateSQLData.Instance.missionAchiveTarget, 1, UpdateSQLData.Instance.missionEarned, 0, UpdateSQLData.Instance.missionPowerId, UpdateSQLData.Instance.missionTypeId);
-				// The chain stops after mission 41. When ChallangeInit is not called,
+				// The chain stops after mission 80. When ChallangeInit is not called,
 				// isOneTimeCall stays false and Update makes no more checks.
-				if (UpdateSQLData.Instance.missionID <= 41)
+				if (UpdateSQLData.Instance.missionID <= 80)
 				{
 					ChallangeInit ();
 				}

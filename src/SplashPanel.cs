@@ -278,7 +278,7 @@ public class SplashPanel : MonoBehaviour
     IEnumerator GetMissionClaim()
     {
         yield return new WaitForSeconds(0.3f);
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; i < 80; i++)
         {
             if ((int.Parse(ExistingDBScript.Instance.Get_Daily_Mission_Info(4, i + 1))) == 2 && (int.Parse(ExistingDBScript.Instance.Get_Daily_Mission_Info(6, i + 1)) == 0))
             {

@@ -142,7 +142,7 @@ public class UIManagerSplash : MonoBehaviour
     IEnumerator GetMission()
     {
         yield return new WaitForSeconds(1f);
-        for (int i = 0; i < 41; i++)
+        for (int i = 0; i < 80; i++)
         {
             if ((int.Parse(ExistingDBScript.Instance.Get_Daily_Mission_Info(4, i + 1))) == 1)
             {

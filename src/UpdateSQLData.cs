@@ -81,17 +81,13 @@ public class UpdateSQLData : MonoBehaviour
 
     public void UpdateGeneralInfo()
     {
-        // Each call adds the full coinINT again, since coinINT is not cleared here. With coinINT
-        // at 10, two calls add 20.
-        T_Coin = T_Coin + UIManager.Instance.coinINT;
-
         // Stored experience only goes up. The cast truncates, so 120.9 is saved as 120.
         if (UIManager.Instance.expINT >= Exp_Point)
         {
             Exp_Point = (int)UIManager.Instance.expINT;
 
         }
-        ExistingDBScript.Instance.UpdateUserData(ID, T_Coin, Exp_Point, T_Missile, T_Bomb, T_Magnet, T_Bhavander);
+        ExistingDBScript.Instance.UpdateUserData(ID, T_Coin + UIManager.Instance.coinINT, Exp_Point, T_Missile, T_Bomb, T_Magnet, T_Bhavander);
 
 
     }

@@ -65,7 +65,8 @@ public class PlayTests : GameTest
 		Press("UIManager.updateBoom 1");
 		Press("UIManager.updateBoom 0");
 		Assert.Equal("1", ui._boomCountText.text);
-		Assert.Equal("1", Db.GetUserInfo(4, 1));
+		// Four saves in the run, and its three coins are saved once.
+		Assert.Equal("1,3,504,1,1,0,0", Db.ds.GetUser(1).ToString());
 	}
 
 	[Fact]

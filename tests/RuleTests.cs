@@ -68,6 +68,31 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void MissionsPastFortyOneLoadShowTheirClaimAndChainInPlay()
+	{
+		var folder = NewFolder();
+		Boot(folder);
+		Engine.Run(1);
+		for (int id = 1; id <= 41; id++)
+			SetMission(id, 2, id <= 40 ? 1 : 0);
+		SetMission(42, 1);
+
+		Boot(folder);
+		Engine.Run(1);
+		Assert.Equal(42, UpdateSQLData.Instance.missionID);
+		Assert.True(UIManagerSplash.Instance.splashPanel.claimDetectionRawImage.gameObject.activeSelf);
+		Press("SplashPanel.OnStartClick");
+		Engine.Frame();
+		var missions = MissionManager.Instance;
+		Assert.True(missions);
+		Press("set MissionManager.missionCount " + UpdateSQLData.Instance.missionTarget);
+		Engine.Frame();
+		Assert.Equal("2", Db.Get_Daily_Mission_Info(4, 42));
+		Assert.Equal(43, UpdateSQLData.Instance.missionID);
+		Assert.Same(missions.challengeTexture[9], missions.challengeStartRawImage.texture);
+	}
+
+	[Fact]
 	public void DatabaseIsCopiedOnTheFirstRunOnly()
 	{
 		var folder = NewFolder();

@@ -63,7 +63,7 @@ namespace UnityEngine
 
 	public class Shader : Object
 	{
-		static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
+		internal static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
 
 		// Nothing is drawn, so every named shader is there.
 		public static Shader Find(string name)
@@ -81,7 +81,7 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		readonly Dictionary<int, float> floats = new Dictionary<int, float>();
+		internal readonly Dictionary<int, float> floats = new Dictionary<int, float>();
 		public Texture mainTexture;
 
 		public Material(Shader shader)
