@@ -219,12 +219,12 @@ public class MissionManager : MonoBehaviour
 				// the target and status 2. GetMissionInfo then overwrites the shared mission
 				// fields with the next challenge, which the second call saves with status 1.
 				UpdateSQLData.Instance.UpdateDailyMission(UpdateSQLData.Instance.missionID, UpdateSQLData.Instance.missionMsg, UpdateSQLData.Instance.missionTarget, UpdateSQLData.Instance.missionTarget, 2, UpdateSQLData.Instance.missionEarned, 0, UpdateSQLData.Instance.missionPowerId, UpdateSQLData.Instance.missionTypeId);
-				UpdateSQLData.Instance.GetMissionInfo (UpdateSQLData.Instance.missionID + 1);
-				UpdateSQLData.Instance.UpdateDailyMission(UpdateSQLData.Instance.missionID, UpdateSQLData.Instance.missionMsg, UpdateSQLData.Instance.missionTarget, UpdateSQLData.Instance.missionAchiveTarget, 1, UpdateSQLData.Instance.missionEarned, 0, UpdateSQLData.Instance.missionPowerId, UpdateSQLData.Instance.missionTypeId);
-				// The chain stops after mission 80. When ChallangeInit is not called,
-				// isOneTimeCall stays false and Update makes no more checks.
-				if (UpdateSQLData.Instance.missionID <= 80)
+				// The chain stops after mission 80: there is no next challenge to read. When
+				// ChallangeInit is not called, isOneTimeCall stays false and Update makes no more checks.
+				if (UpdateSQLData.Instance.missionID < 80)
 				{
+					UpdateSQLData.Instance.GetMissionInfo (UpdateSQLData.Instance.missionID + 1);
+					UpdateSQLData.Instance.UpdateDailyMission(UpdateSQLData.Instance.missionID, UpdateSQLData.Instance.missionMsg, UpdateSQLData.Instance.missionTarget, UpdateSQLData.Instance.missionAchiveTarget, 1, UpdateSQLData.Instance.missionEarned, 0, UpdateSQLData.Instance.missionPowerId, UpdateSQLData.Instance.missionTypeId);
 					ChallangeInit ();
 				}
 			}

@@ -93,6 +93,29 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void FinishingTheLastMissionSavesItAndStartsNoOther()
+	{
+		var folder = NewFolder();
+		Boot(folder);
+		Engine.Run(1);
+		for (int id = 1; id <= 79; id++)
+			SetMission(id, 2, 1);
+		SetMission(80, 1);
+
+		Boot(folder);
+		Engine.Run(1);
+		Press("SplashPanel.OnStartClick");
+		Engine.Frame();
+		Press("set MissionManager.missionCount " + UpdateSQLData.Instance.missionTarget);
+		Engine.Frame();
+		Assert.Equal("2", Db.Get_Daily_Mission_Info(4, 80));
+		Assert.Equal(80, UpdateSQLData.Instance.missionID);
+		// A new ChallangeInit would give the end banner mission 80's icon.
+		var missions = MissionManager.Instance;
+		Assert.Same(missions.challengeTexture[0], missions.challengeEndRawImage.texture);
+	}
+
+	[Fact]
 	public void DatabaseIsCopiedOnTheFirstRunOnly()
 	{
 		var folder = NewFolder();
