@@ -107,7 +107,7 @@ public class CForce : MonoBehaviour
                 c2d.force = new Vector2(-speed, speed);
                 c2d.relativeForce = new Vector2(-speed, speed);
             }
-            yield return new WaitForSeconds(UnityEngine.Random.Range(1,2));
+            yield return new WaitForSeconds(UnityEngine.Random.Range(1f,2f));
         }
     }
 

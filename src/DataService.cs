@@ -113,12 +113,9 @@ public class DataService
 
     public Update_Power_Price Update_Update_Power_Price1(int idNo, int currentStatus, int currentValue)
     {
-        var dbEventData = new Update_Power_Price
-        {
-            ID = idNo,
-            Current_Status = currentStatus,
-            Current_Value = currentValue
-        };
+        var dbEventData = Get_Power_Update(idNo);
+        dbEventData.Current_Status = currentStatus;
+        dbEventData.Current_Value = currentValue;
         _connection.Update(dbEventData);
         return dbEventData;
     }

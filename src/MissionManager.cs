@@ -49,6 +49,7 @@ public class MissionManager : MonoBehaviour
 		UpdateSQLData.Instance.GetMissionInfo (UpdateSQLData.Instance.missionID);
 		targetCount = UpdateSQLData.Instance.missionTarget;
 		missionCount = 0;
+		timer = 0.0f;
 		// Type 2 resumes from saved progress; every other type starts at 0. The start text reads,
 		// for example, "3 / 10".
 		if(UpdateSQLData.Instance.missionTypeId == 2)

@@ -52,7 +52,7 @@ public class SplashPanel : MonoBehaviour
             UIManagerSplash.Instance.splashAnimation["SettingClose"].time = UIManagerSplash.Instance.splashAnimation["SettingClose"].length;
             UIManagerSplash.Instance.splashAnimation.Play("SettingClose");
             IsSettingClose = true;
-            StartCoroutine(firstSettingClose("SplashOUT", "SocialInPlay"));
+            StartCoroutine(firstSettingClose("SplashOUT", "SocialInPlay", "Share_Button_Click"));
         }
         else
         {
@@ -123,7 +123,7 @@ public class SplashPanel : MonoBehaviour
             UIManagerSplash.Instance.splashAnimation["SettingClose"].time = UIManagerSplash.Instance.splashAnimation["SettingClose"].length;
             UIManagerSplash.Instance.splashAnimation.Play("SettingClose");
             IsSettingClose = true;
-            StartCoroutine(firstSettingClose("SplashOUT", "TruckSelectInPlay"));
+            StartCoroutine(firstSettingClose("SplashOUT", "TruckSelectInPlay", "Challenge_Button_Click"));
         }
         else
         {
@@ -141,7 +141,7 @@ public class SplashPanel : MonoBehaviour
             UIManagerSplash.Instance.splashAnimation["SettingClose"].time = UIManagerSplash.Instance.splashAnimation["SettingClose"].length;
             UIManagerSplash.Instance.splashAnimation.Play("SettingClose");
             IsSettingClose = true;
-            StartCoroutine(firstSettingClose("SplashOUT", "VIPAccessInPlay"));
+            StartCoroutine(firstSettingClose("SplashOUT", "VIPAccessInPlay", "VIP_Button_Click"));
         }
         else
         {
@@ -159,7 +159,7 @@ public class SplashPanel : MonoBehaviour
             UIManagerSplash.Instance.splashAnimation["SettingClose"].time = UIManagerSplash.Instance.splashAnimation["SettingClose"].length;
             UIManagerSplash.Instance.splashAnimation.Play("SettingClose");
             IsSettingClose = true;
-            StartCoroutine(firstSettingClose("SplashOUT", "selectCarInPlay"));
+            StartCoroutine(firstSettingClose("SplashOUT", "selectCarInPlay", "CarSelect_Button_Click"));
         }
         else
         {
@@ -177,7 +177,7 @@ public class SplashPanel : MonoBehaviour
             UIManagerSplash.Instance.splashAnimation["SettingClose"].time = UIManagerSplash.Instance.splashAnimation["SettingClose"].length;
             UIManagerSplash.Instance.splashAnimation.Play("SettingClose");
             IsSettingClose = true;
-            StartCoroutine(firstSettingClose("SplashOUT", "upgradPowerInPlay"));
+            StartCoroutine(firstSettingClose("SplashOUT", "upgradPowerInPlay", "UpgradePower_Button_Click"));
         }
         else
         {
@@ -219,11 +219,11 @@ public class SplashPanel : MonoBehaviour
         }
     }
 
-    IEnumerator firstSettingClose(string s1, string s2)
+    IEnumerator firstSettingClose(string s1, string s2, string s3)
     {
         yield return new WaitWhile(() => UIManagerSplash.Instance.splashAnimation.IsPlaying("SettingClose"));
         soundMenuObject.SetActive(false);
-        GoogleMobileAdsDemoScript.Instance.LogEvent("Clicked", "Button Clicked", "Share_Button_Click", 1);
+        GoogleMobileAdsDemoScript.Instance.LogEvent("Clicked", "Button Clicked", s3, 1);
         UIManagerSplash.Instance.btSoundPlay();
         UIManagerSplash.Instance.splashAnimation.Play(s1);
         StartCoroutine(s2);

@@ -192,6 +192,10 @@ public class MenuTests : GameTest
 		Assert.Equal("400", panel.magnetPriceText.text);
 		Assert.Equal(0.2f, panel.Magnet_UpdateFilledImage.fillAmount, 3);
 		Assert.Equal("800", panel._coinText.text);
+
+		// The short save changes the level and value alone and keeps the name and prices.
+		Db.Update_UpdatePower_Price1(1, 2, 2);
+		Assert.Equal("1,Magnet_Ground,200,400,800,1600,3000,0,2,2", Db.ds.Get_Power_Update(1).ToString());
 	}
 
 	[Fact]

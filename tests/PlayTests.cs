@@ -108,6 +108,17 @@ public class PlayTests : GameTest
 		Engine.Run(0.6f);
 		Assert.True(heart.activeSelf);
 		Assert.NotEqual(at, heart.transform.position);
+
+		// The next survival challenge, 8, counts its own seconds from 0.
+		foreach (int count in new[] { 2, 100, 3, 20, 2 })
+		{
+			Press("set MissionManager.missionCount " + count);
+			Engine.Frame();
+		}
+		Engine.Run(1);
+		Assert.Equal(8, UpdateSQLData.Instance.missionID);
+		Assert.Equal("1", Db.Get_Daily_Mission_Info(4, 8));
+		Assert.Equal("1", missions.guiText1.text);
 	}
 
 	[Fact]

@@ -87,5 +87,10 @@ namespace UnityEngine
 				return min;
 			return min < max ? Engine.random.Next(min, max) : Engine.random.Next(max + 1, min + 1);
 		}
+
+		public static float Range(float min, float max)
+		{
+			return min + (float)Engine.random.NextDouble() * (max - min);
+		}
 	}
 }
