@@ -30,8 +30,7 @@ public class ChallengePanel : MonoBehaviour {
 	
 		for (int i = 0; i < 80; i++) 
 		{
-			GameObject tempPrefab = null;
-			tempPrefab = (GameObject)Instantiate (Resources.Load ("Challenge1")) as GameObject;
+			GameObject tempPrefab = (GameObject)Instantiate (Resources.Load ("Challenge1"));
 			tempPrefab.name = "Challenge" + (i + 1);
 			tempPrefab.transform.parent = challengeParent;
 			tempPrefab.GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);

@@ -31,8 +31,7 @@ public class DataService
 			}
 
 
-        var dbPath1 = dbPath;
-        _connection = new SQLiteConnection(dbPath1, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create);
+        _connection = new SQLiteConnection(dbPath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create);
 
     }
 
