@@ -48,8 +48,8 @@ public class Challenge : MonoBehaviour {
 		UIManagerSplash.Instance.challengePanel.changeClaimStatus (raw);
 		for (int i = 0; i < 80; i++) 
 		{
-			int l_iterativeValue = int.Parse(ExistingDBScript.Instance.Get_Daily_Mission_Info(4,i+1));
-			if(l_iterativeValue == 1)	
+			int isComplete = int.Parse(ExistingDBScript.Instance.Get_Daily_Mission_Info(4,i+1));
+			if(isComplete == 1)	
 			{
 				UpdateSQLData.Instance.GetMissionInfo (i+1);
 				break;

@@ -18,8 +18,8 @@ public class ExistingDBScript : MonoBehaviour
     {
         General currentUser = ds.GetUser(rowNo);
         string st = currentUser.ToString();
-        string[] ininfo = st.Split(","[0]);
-        return ininfo[columnNo];
+        string[] columns = st.Split(","[0]);
+        return columns[columnNo];
     }
 
     public void UpdateUserData(int idNo, int totalCoin, int totalEXP, int totalMissile, int totalBomb, int totalMagnet, int totalBhavander)
@@ -37,8 +37,8 @@ public class ExistingDBScript : MonoBehaviour
     {
         Update_Power_Price power = ds.Get_Power_Update(rowNo);
         string st = power.ToString();
-        string[] ininfo = st.Split(","[0]);
-        return ininfo[columnNo];
+        string[] columns = st.Split(","[0]);
+        return columns[columnNo];
     }
     public void Update_UpdatePower_Price(int idNo, string powerName, int price1, int price2, int price3, int price4, int price5, int price6, int currentStatus, int currentValue)
     {
@@ -54,8 +54,8 @@ public class ExistingDBScript : MonoBehaviour
     {
         PlayArea_Info power = ds.Get_Playarea_Info(rowNo);
         string st = power.ToString();
-        string[] ininfo = st.Split(","[0]);
-        return ininfo[columnNo];
+        string[] columns = st.Split(","[0]);
+        return columns[columnNo];
     }
 
     public void Update_Playarea_Info(int idNo, int selectedCar, int magnetGround, int bombGround, int missileGround, 
@@ -68,8 +68,8 @@ public class ExistingDBScript : MonoBehaviour
     {
         Car_Lock car = ds.Get_Car_Info(rowNo);
         string st = car.ToString();
-        string[] ininfo = st.Split(","[0]);
-        return ininfo[columnNo];
+        string[] columns = st.Split(","[0]);
+        return columns[columnNo];
     }
     public void Update_Car_Info(int idNo, string carName, int flag, int price, int purchased)
     {
@@ -81,8 +81,8 @@ public class ExistingDBScript : MonoBehaviour
     {
         Daily_Mission daily_Mission = ds.Get_Daily_Mission_Info(rowNo);
         string st = daily_Mission.ToString();
-        string[] ininfo = st.Split(","[0]);
-        return ininfo[columnNo];
+        string[] columns = st.Split(","[0]);
+        return columns[columnNo];
     }
     public void Update_Daily_Mission_Info(int idNo, string message, int target, int achiveTarget, 
         int isCoplete, int earnedPrice, int isClaim, int powerId,int typeId)

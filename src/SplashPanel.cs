@@ -219,14 +219,14 @@ public class SplashPanel : MonoBehaviour
         }
     }
 
-    IEnumerator firstSettingClose(string s1, string s2, string s3)
+    IEnumerator firstSettingClose(string animationName, string routineName, string eventName)
     {
         yield return new WaitWhile(() => UIManagerSplash.Instance.splashAnimation.IsPlaying("SettingClose"));
         soundMenuObject.SetActive(false);
-        GoogleMobileAdsDemoScript.Instance.LogEvent("Clicked", "Button Clicked", s3, 1);
+        GoogleMobileAdsDemoScript.Instance.LogEvent("Clicked", "Button Clicked", eventName, 1);
         UIManagerSplash.Instance.btSoundPlay();
-        UIManagerSplash.Instance.splashAnimation.Play(s1);
-        StartCoroutine(s2);
+        UIManagerSplash.Instance.splashAnimation.Play(animationName);
+        StartCoroutine(routineName);
     }
     IEnumerator adCall()
     {
