@@ -26,7 +26,6 @@ public class MissionManager : MonoBehaviour
 	private Vector3 tempVector3;
 	public int maxMissionObject;
 	private GameObject missionGameObject;
-	private GameObject goMissile;
 	private bool isOneTimeCall = true;
 	void Start()
 	{
@@ -290,7 +289,7 @@ public class MissionManager : MonoBehaviour
 		maxMissionObject = UpdateSQLData.Instance.playareaBomb;
 		int temp = genericRandomFunction (0, 20);
 		Vector3 tempPos = genericVector3(temp, 50, 75, 1.3f);
-		goMissile = null;
+		missionGameObject = null;
 		switch (UpdateSQLData.Instance.missionPowerId)
 		{
 		case 4:
@@ -300,7 +299,7 @@ public class MissionManager : MonoBehaviour
 			{
 				tempRendom = 2;
 			}
-			goMissile = Instantiate (heartShape [tempRendom], tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (heartShape [tempRendom], tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 6:
 			tempRendom = genericRandomFunction (0, 3);
@@ -308,7 +307,7 @@ public class MissionManager : MonoBehaviour
 			{
 				tempRendom = 2;
 			}
-			goMissile = Instantiate (ballonShape [tempRendom], tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (ballonShape [tempRendom], tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 7:
 			tempRendom = genericRandomFunction (0, 3);
@@ -316,10 +315,10 @@ public class MissionManager : MonoBehaviour
 			{
 				tempRendom = 2;
 			}
-			goMissile = Instantiate (starShape [tempRendom], tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (starShape [tempRendom], tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 8:
-			goMissile = Instantiate (ringShape, tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (ringShape, tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 9:
 			// Here the range gives 0–1, so cupShape needs two entries.
@@ -328,10 +327,10 @@ public class MissionManager : MonoBehaviour
 			{
 				tempRendom = 1;
 			}
-			goMissile = Instantiate (cupShape[tempRendom], tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (cupShape[tempRendom], tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 10:
-			goMissile = Instantiate (shieldShape, tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (shieldShape, tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 11:
 			tempRendom = genericRandomFunction (0, 3);
@@ -339,7 +338,7 @@ public class MissionManager : MonoBehaviour
 			{
 				tempRendom = 2;
 			}
-			goMissile = Instantiate (chocolateShape[tempRendom], tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (chocolateShape[tempRendom], tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 12:
 			tempRendom = genericRandomFunction (0, 3);
@@ -347,20 +346,20 @@ public class MissionManager : MonoBehaviour
 			{
 				tempRendom = 2;
 			}
-			goMissile = Instantiate (diamondShape[tempRendom], tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (diamondShape[tempRendom], tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 13:
-			goMissile = Instantiate (euroShape, tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (euroShape, tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 14:
-			goMissile = Instantiate (poundShape, tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (poundShape, tempPos, Quaternion.identity) as GameObject;
 			break;
 		case 15:
-			goMissile = Instantiate (dollarShape, tempPos, Quaternion.identity) as GameObject;
+			missionGameObject = Instantiate (dollarShape, tempPos, Quaternion.identity) as GameObject;
 			break;
 		}
 		// Points the off-screen indicator at the object just spawned.
-		TI.m_targetIconOffScreen = goMissile.gameObject;
+		TI.m_targetIconOffScreen = missionGameObject;
 	}
 	/// <summary>
 	/// The same object is moved and reactivated instead of a new one being created.

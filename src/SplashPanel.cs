@@ -123,14 +123,14 @@ public class SplashPanel : MonoBehaviour
             UIManagerSplash.Instance.splashAnimation["SettingClose"].time = UIManagerSplash.Instance.splashAnimation["SettingClose"].length;
             UIManagerSplash.Instance.splashAnimation.Play("SettingClose");
             IsSettingClose = true;
-            StartCoroutine(firstSettingClose("SplashOUT", "TruckSelectInPlay", "Challenge_Button_Click"));
+            StartCoroutine(firstSettingClose("SplashOUT", "ChallengeInPlay", "Challenge_Button_Click"));
         }
         else
         {
             GoogleMobileAdsDemoScript.Instance.LogEvent("Clicked", "Button Clicked", "Challenge_Button_Click", 1);
             UIManagerSplash.Instance.btSoundPlay();
             UIManagerSplash.Instance.splashAnimation.Play("SplashOUT");
-            StartCoroutine("TruckSelectInPlay");
+            StartCoroutine("ChallengeInPlay");
         }
     }
     public void OnVIPAccessClick()
@@ -239,7 +239,7 @@ public class SplashPanel : MonoBehaviour
         soundMenuObject.SetActive(false);
     }
 
-    IEnumerator TruckSelectInPlay()
+    IEnumerator ChallengeInPlay()
     {
         yield return new WaitWhile(() => UIManagerSplash.Instance.splashAnimation.IsPlaying("SplashOUT"));
         UIManagerSplash.Instance.splashPanel.gameObject.SetActive(false);
